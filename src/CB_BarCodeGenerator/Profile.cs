@@ -8,7 +8,6 @@ namespace CB_BarCodeGenerator {
 	using Point = System.Drawing.Point;
 	using Color = System.Drawing.Color;
 	using Control = System.Windows.Forms.Control;
-	using Visibility = GALRANIA.Common.EControlList.Visibility;
 
     /// <summary>
     /// Profile settings saved through XWrite and XRead. Cloning and equality cover every instance
@@ -31,11 +30,11 @@ namespace CB_BarCodeGenerator {
 		internal int Version = 0;
 		internal string Name = "Your profile's name";
 		internal bool[] PrintName = { true, true };
-    internal LabelType LabelType = LabelType.Avery;
+    internal LabelType LabelType = LabelType.FolderFile;
 
     internal string Folder = @"C:\DorreNia";
     internal string Prefix = "GALRANIA-";
-    internal QuantityType QuantityType = QuantityType.SingleValue;
+    internal QuantityType QuantityType = QuantityType.Single;
     internal string RangeFrom = "0001";
     internal string RangeTo = string.Empty;
     internal int FolderFileSheets = 1;
@@ -51,7 +50,7 @@ namespace CB_BarCodeGenerator {
     internal int FixedValueSheets = 1;
 		#endregion
 
-		internal PageLocation PageLocation = PageLocation.Top;
+		internal PageLocation PageLocation = PageLocation.TopCenter;
 		internal bool[] PrintText = {true, true};
 
 		/// <summary>

@@ -35,19 +35,19 @@ namespace GALRANIA.Common
         internal Boolean IsExpired { get; private set; }
 
         /// <summary>
-        /// Eval returns Production before IsValid or expiry are looked at, so an Eval level never
-        /// shows as expired or unlicensed here.
+        /// An expired code is Expired whatever its level. Otherwise Eval returns Production before
+        /// IsValid or expiry are looked at.
         /// </summary>
         internal Activation.Status GetStatus()
         {
             if (LicenseLevel == CbLicenseLevel.None)
                 return Status.Demo;
+            if (IsExpired)
+                return Status.Expired;
             if (LicenseLevel == CbLicenseLevel.Eval)
                 return Status.Production;
             if (!IsValid)
                 return Status.Demo;
-            if (IsExpired)
-                return Status.Expired;
             if (IsExpiring)
                 return Status.Expiring;
             return Status.Production;
@@ -225,7 +225,7 @@ namespace GALRANIA.Common
                 String mediaType = GetProperty(managementObject, "MediaType");
                 // Only drives whose MediaType text contains this phrase are counted. Other media
                 // are skipped.
-                if (mediaType.IndexOf("Fixed hard disk", StringComparison.OrdinalIgnoreCase) <= 0)
+                if (mediaType.IndexOf("Fixed hard disk", StringComparison.OrdinalIgnoreCase) < 0)
                     continue;
                 Int32 partitionCount;
                 if (!Int32.TryParse(GetProperty(managementObject, "Partitions"), out partitionCount))

@@ -13,5 +13,13 @@ namespace GALRANIA.Common
             Id = id;
             Label = label;
         }
+
+        /// <summary>
+        /// The purchase page, on the same site as the help page.
+        /// </summary>
+        internal string PurchaseURL
+        {
+            get { return string.Format("http://dorrenia.example/{0}/{0}-purchase", Id.ToLowerInvariant()); }
+        }
     }
 }

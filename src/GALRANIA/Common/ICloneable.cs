@@ -1,0 +1,10 @@
+namespace GALRANIA.Common
+{
+    /// <summary>
+    /// A typed Clone, implemented beside System.ICloneable.
+    /// </summary>
+    internal interface ICloneable<T>
+    {
+        T Clone();
+    }
+}

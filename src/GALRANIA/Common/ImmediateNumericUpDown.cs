@@ -1,0 +1,33 @@
+using System;
+using System.Windows.Forms;
+
+namespace GALRANIA.Common
+{
+    /// <summary>
+    /// A NumericUpDown whose ValueChanged fires as the user types a number in range, not only when
+    /// the box is left.
+    /// </summary>
+    internal class ImmediateNumericUpDown : NumericUpDown
+    {
+        protected override void OnTextBoxTextChanged(object source, EventArgs e)
+        {
+            base.OnTextBoxTextChanged(source, e);
+            decimal value;
+            if (!UserEdit || !decimal.TryParse(Text, out value) || value < Minimum || value > Maximum || value == Value)
+                return;
+            // Setting Value reformats the text; the typed text and the caret are put back.
+            string text = Text;
+            TextBox textBox = source as TextBox;
+            int caret = (textBox != null) ? textBox.SelectionStart : 0;
+            Value = value;
+            if (Text != text)
+            {
+                ChangingText = true;
+                Text = text;
+                if (textBox != null)
+                    textBox.SelectionStart = caret;
+            }
+            UserEdit = true;
+        }
+    }
+}
