@@ -134,6 +134,8 @@ namespace CB_BarCodeGenerator {
 				m_Config.MainFormRectangle = new Rectangle(this.Location, this.Size);
 			}
 			else {
+				// Mono centres a CenterScreen form after Load, over the stored place.
+				this.StartPosition = FormStartPosition.Manual;
 				this.Location = m_Config.MainFormRectangle.Location;
 				this.Size = m_Config.MainFormRectangle.Size;
 			}
@@ -435,6 +437,7 @@ namespace CB_BarCodeGenerator {
 
 						if(dialog.SelectedString != null) {
 							lstFixedValues.Text = dialog.SelectedString;
+							m_Profile.FixedValue = dialog.SelectedString;
 						}
 
 						UpdateProfile();
@@ -1259,12 +1262,13 @@ namespace CB_BarCodeGenerator {
 		void ResetProfile() {
 			DoLoading(() => {
 				// m_Profiles becomes the very list captured in LoadProfile, not a copy. The edited
-				// instance is swapped for the untouched clone in that list.
+				// instance is swapped for the untouched clone in the list it came from.
 				m_Profiles = m_OriginalProfiles;
-				m_Profiles.Remove(m_Profile);
+				var profiles = m_OriginalProfile.Predefined ? m_PredefinedProfiles : m_Profiles;
+				profiles.Remove(m_Profile);
 
 				m_Profile = m_OriginalProfile;
-				m_Profiles.Add(m_Profile);
+				profiles.Add(m_Profile);
 
 				LoadProfile();
 			});

@@ -451,12 +451,13 @@ namespace CB_BarCodeGenerator.Dialogs
             DoLoading(() =>
             {
                 // After this assignment m_Layouts and m_OriginalLayouts are one list, so the
-                // remove and add below change both. LoadLayout then takes a fresh copy for
-                // m_OriginalLayouts.
+                // remove and add below change both, or the predefined list for a predefined
+                // layout. LoadLayout then takes a fresh copy for m_OriginalLayouts.
                 m_Layouts = m_OriginalLayouts;
-                m_Layouts.Remove(m_Layout);
+                List<SheetLayout> layouts = m_OriginalLayout.Predefined ? m_PredefinedLayouts : m_Layouts;
+                layouts.Remove(m_Layout);
                 m_Layout = m_OriginalLayout;
-                m_Layouts.Add(m_Layout);
+                layouts.Add(m_Layout);
                 LoadLayout();
             });
         }
