@@ -177,7 +177,7 @@ namespace CB_BarCodeGenerator.Tests
                 Ui.Click("Cancel")(progress);
             DateTime deadline = DateTime.Now.AddSeconds(60);
             FileInfo pdf = null;
-            while (pdf == null && DateTime.Now < deadline)
+            while ((pdf == null || !progress.IsDisposed) && DateTime.Now < deadline)
             {
                 Application.DoEvents();
                 Thread.Sleep(200);

@@ -50,11 +50,13 @@ namespace CB_BarCodeGenerator.Dialogs
 
         private void SheetLayoutDialog_Load(object sender, EventArgs e)
         {
+            // An empty rectangle keeps the designed place and size; Mono does not raise a size of
+            // 0 x 0 to the minimum size.
             if (m_Config.SheetLayoutRectangle != Rectangle.Empty)
             {
                 Location = m_Config.SheetLayoutRectangle.Location;
+                Size = m_Config.SheetLayoutRectangle.Size;
             }
-            Size = m_Config.SheetLayoutRectangle.Size;
 
             DoLoading(() =>
             {

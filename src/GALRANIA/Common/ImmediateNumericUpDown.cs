@@ -9,6 +9,17 @@ namespace GALRANIA.Common
     /// </summary>
     internal class ImmediateNumericUpDown : NumericUpDown
     {
+        /// <summary>
+        /// Mono draws the text of a right-aligned up-down box outside the box, so there it is
+        /// left-aligned.
+        /// </summary>
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            if (Type.GetType("Mono.Runtime") != null)
+                TextAlign = HorizontalAlignment.Left;
+        }
+
         protected override void OnTextBoxTextChanged(object source, EventArgs e)
         {
             base.OnTextBoxTextChanged(source, e);

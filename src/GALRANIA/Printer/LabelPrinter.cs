@@ -32,6 +32,7 @@ namespace GALRANIA.Printer
         private int m_SheetIndex;
         private volatile bool m_Canceled;
         private ProgressWorker m_Worker;
+        private bool m_TextInPoints;
 
         internal int SheetCount { get { return m_Sheets.Count; } }
 
@@ -130,6 +131,7 @@ namespace GALRANIA.Printer
             // A printer's graphics start at its printable area, the preview's at the paper's edge.
             if (!PrintController.IsPreview)
                 g.TranslateTransform(-e.PageSettings.HardMarginX, -e.PageSettings.HardMarginY);
+            m_TextInPoints = !PrintController.IsPreview && Type.GetType("Mono.Runtime") != null;
             string[] cellTexts = m_Sheets[m_SheetIndex];
             float width = Hundredths(m_Layout.LabelWidth);
             float height = Hundredths(m_Layout.LabelHeight);
@@ -179,16 +181,23 @@ namespace GALRANIA.Printer
         }
 
         /// <summary>
-        /// Draws one centred line at the top or the bottom of the area and gives its height.
+        /// Draws one centred line at the top or the bottom of the area and gives its height. The
+        /// line is drawn at a point, since Mono's printing drops text laid out in a rectangle;
+        /// the label's clip keeps a long line inside the label.
         /// </summary>
-        private static float DrawLine(Graphics g, string text, float fontSize, FontStyle style, RectangleF area, bool bottom)
+        private float DrawLine(Graphics g, string text, float fontSize, FontStyle style, RectangleF area, bool bottom)
         {
             using (Font font = new Font(FontFamily.GenericSansSerif, fontSize, style, GraphicsUnit.Point))
-            using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap) { Alignment = StringAlignment.Center, Trimming = StringTrimming.EllipsisCharacter })
             {
                 float height = font.GetHeight(g);
-                float top = bottom ? area.Bottom - height : area.Y;
-                g.DrawString(text, font, Brushes.Black, new RectangleF(area.X, top, area.Width, height), format);
+                float left = area.X + Math.Max(0f, (area.Width - g.MeasureString(text, font).Width) / 2);
+                GraphicsState state = g.Save();
+                // Mono's printer graphics place and size text in points, not in the page's
+                // hundredths of an inch; a world scale of 72/100 puts it back.
+                if (m_TextInPoints)
+                    g.ScaleTransform(0.72f, 0.72f);
+                g.DrawString(text, font, Brushes.Black, left, bottom ? area.Bottom - height : area.Y);
+                g.Restore(state);
                 return height;
             }
         }
