@@ -119,7 +119,7 @@ namespace CB_BarCodeGenerator.Tests
                         Ui.Field<RadioButton>(form, cell.Key).Checked = true;
                         string[] sheet = Sheets(Printer(form)).Single();
                         Assert.Equal("GALRANIA-0042", sheet[cell.Value]);
-                        Assert.Single(sheet.Where(text => text != null));
+                        Assert.Single(sheet, text => text != null);
                     }
 
                     Ui.Field<RadioButton>(form, "radioFixedValue").Checked = true;

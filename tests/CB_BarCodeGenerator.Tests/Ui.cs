@@ -21,6 +21,7 @@ namespace CB_BarCodeGenerator.Tests
     {
         internal static readonly List<string> Messages = new List<string>();
         private static readonly Queue<Action<Form>> s_Answers = new Queue<Action<Form>>();
+        private static readonly List<Form> s_Started = new List<Form>();
         private static readonly HashSet<Form> s_Pending = new HashSet<Form>();
         private static readonly BlockingCollection<Action> s_Work = new BlockingCollection<Action>();
 
@@ -48,7 +49,7 @@ namespace CB_BarCodeGenerator.Tests
                 {
                     try { action(); }
                     catch (Exception ex) { error = ex; }
-                    finally { s_Answers.Clear(); done.Set(); }
+                    finally { s_Answers.Clear(); DisposeStarted(); done.Set(); }
                 });
                 done.WaitOne();
             }
@@ -69,9 +70,21 @@ namespace CB_BarCodeGenerator.Tests
         {
             Messages.Clear();
             MainForm form = new MainForm();
+            s_Started.Add(form);
             form.Show();
             Application.DoEvents();
             return form;
+        }
+
+        /// <summary>
+        /// The program leaves its closed dialogs to the finalizer, where Mono's Form fails at
+        /// exit; they are disposed, before their main window.
+        /// </summary>
+        private static void DisposeStarted()
+        {
+            foreach (Form form in s_Started)
+                form.Dispose();
+            s_Started.Clear();
         }
 
         internal static void Answer(params Action<Form>[] answers)
@@ -130,6 +143,7 @@ namespace CB_BarCodeGenerator.Tests
             if (dialog == null || !s_Pending.Add(dialog))
                 return;
             FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+            s_Started.Insert(0, dialog);
             Messages.Add(dialog.Text + ": " + (text != null ? text.GetValue(dialog) : ""));
             Action<Form> answer = (s_Answers.Count > 0) ? s_Answers.Dequeue() : (form => form.DialogResult = DialogResult.Cancel);
             // Answered from the message queue, outside the timer's tick, so that the dialogs that
