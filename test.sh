@@ -3,6 +3,8 @@
 set -eo pipefail
 cd "$(dirname "$0")"
 bash setup.sh tests/CB_BarCodeGenerator.Tests/CB_BarCodeGenerator.Tests.csproj
+# The tests type keys through the X server.
+command -v xdotool >/dev/null || DEBIAN_FRONTEND=noninteractive apt-get install -y -qq --no-install-recommends xdotool >/dev/null
 out=tests/CB_BarCodeGenerator.Tests/bin/Debug/net48
 log=$(mktemp)
 status=0

@@ -1378,7 +1378,7 @@ namespace CB_BarCodeGenerator {
 		}
 
 		private void btnHelp_Click(object sender, EventArgs e) {
-			System.Diagnostics.Process.Start("http://dorrenia.example/barcodegenerator/barcodegenerator-help");
+			Utilities.OpenWebPage("http://dorrenia.example/barcodegenerator/barcodegenerator-help");
 		}
 	}
 }

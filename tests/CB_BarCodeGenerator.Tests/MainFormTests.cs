@@ -200,5 +200,43 @@ namespace CB_BarCodeGenerator.Tests
                 }
             });
         }
+
+        /// <summary>
+        /// Types a key on the window as a user does, through the X server.
+        /// </summary>
+        private static void Type(Form form, string key)
+        {
+            using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool",
+                string.Format("windowfocus --sync {0} key {1}", form.Handle, key)) { UseShellExecute = false }))
+                xdotool.WaitForExit();
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }
+
+        [Fact]
+        public void AltKeysOpenTheListsAndMarkTheLocation()
+        {
+            Ui.Run(() =>
+            {
+                using (MainForm form = Ui.StartClean())
+                {
+                    NewCustomProfile(form, "Mine");
+                    Ui.Field<RadioButton>(form, "radioSingle").Checked = true;
+                    foreach (var shortcut in new[] { new[] { "alt+o", "lstProfileNames" }, new[] { "alt+l", "lstSheetLayouts" }, new[] { "alt+t", "lstPrinterNames" } })
+                    {
+                        ComboBox list = Ui.Field<ComboBox>(form, shortcut[1]);
+                        Type(form, shortcut[0]);
+                        Assert.True(list.DroppedDown, shortcut[0]);
+                        list.DroppedDown = false;
+                    }
+                    Type(form, "alt+c");
+                    Assert.Equal(Color.WhiteSmoke, Ui.Field<Panel>(form, "panelLocation").BackColor);
+                    Assert.True(Ui.Field<RadioButton>(form, "radioTopCenter").Focused);
+                }
+            });
+        }
     }
 }

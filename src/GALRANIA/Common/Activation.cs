@@ -418,7 +418,7 @@ namespace GALRANIA.Common
 
         private void btnPurchase_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start(m_PurchaseUrl);
+            Utilities.OpenWebPage(m_PurchaseUrl);
         }
 
         private void btnDeactivate_Click(object sender, EventArgs e)

@@ -28,7 +28,7 @@ namespace GALRANIA.Common
             Button btnPurchase = new Button { Text = "P&urchase...", Location = new Point(151, 62), Size = new Size(75, 23), Visible = !String.IsNullOrEmpty(purchaseUrl) };
             Button btnLicense = new Button { Text = "&License...", Location = new Point(232, 62), Size = new Size(75, 23) };
             Button btnCancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Location = new Point(313, 62), Size = new Size(75, 23) };
-            btnPurchase.Click += (sender, e) => System.Diagnostics.Process.Start(m_PurchaseUrl);
+            btnPurchase.Click += (sender, e) => Utilities.OpenWebPage(m_PurchaseUrl);
             btnLicense.Click += btnLicense_Click;
             Controls.AddRange(new Control[] { labelMessage, btnPurchase, btnLicense, btnCancel });
             AcceptButton = btnLicense;

@@ -183,6 +183,20 @@ namespace GALRANIA.Common
             viewer.Start();
         }
 
+        /// <summary>
+        /// Opens a web page in the default browser. Mono's shell execute on Linux never reaches its
+        /// URL handler, so there the page is handed to xdg-open.
+        /// </summary>
+        internal static void OpenWebPage(string url)
+        {
+            if (Type.GetType("Mono.Runtime") != null && Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                Process.Start("xdg-open", url);
+                return;
+            }
+            Process.Start(url);
+        }
+
         internal static string GetAssemblyVersion(Type type)
         {
             Version version = Assembly.GetAssembly(type).GetName().Version;
