@@ -730,8 +730,14 @@ namespace CB_BarCodeGenerator {
 		}
 
 		void UpdatePrinterSettings() {
-			m_PrinterSettings.PrinterName =
-				m_Profile.PrinterName == Utilities.DefaultPrinter ? DefaultPrinter : m_Profile.PrinterName;
+			// Mono throws on a printer that is not installed, after it has taken the name; IsValid
+			// is then false, as on .NET, and CheckPrinter reports it.
+			try {
+				m_PrinterSettings.PrinterName =
+					m_Profile.PrinterName == Utilities.DefaultPrinter ? DefaultPrinter : m_Profile.PrinterName;
+			}
+			catch(NullReferenceException) {
+			}
 
 			var pageSettings = m_PrinterSettings.DefaultPageSettings;
 			pageSettings.PaperSize = m_Layout.PaperSize;
@@ -862,9 +868,9 @@ namespace CB_BarCodeGenerator {
 					var current = (string)lstPrinterNames.SelectedItem;
 
 					LoadPrinters();
-					// If the previously chosen printer is gone after the reload, selection falls
-					// back to the Default entry.
-					if(!lstPrinterNames.Items.Contains(current)) {
+					// If the previously chosen printer is gone after the reload, or was not listed
+					// when the profile was loaded, selection falls back to the Default entry.
+					if(current == null || !lstPrinterNames.Items.Contains(current)) {
 						current = DefaultPrinterText;
 					}
 					lstPrinterNames.SelectedItem = current;

@@ -204,6 +204,8 @@ namespace CB_BarCodeGenerator.Tests
                     Assert.Equal(2, PageCount(PrintAndWait(form, false)));
                     Ui.Field<NumericUpDown>(form, "numericFolderFileSheets").Value = 3;
                     Assert.Equal(1, PageCount(PrintAndWait(form, true)));
+                    // The same printer previews all the sheets after the cancelled print.
+                    Assert.Equal(3, Render(Printer(form)).Length);
                     Assert.Empty(Ui.Messages);
                 }
             });

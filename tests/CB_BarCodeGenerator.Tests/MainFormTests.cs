@@ -204,7 +204,7 @@ namespace CB_BarCodeGenerator.Tests
         /// <summary>
         /// Types a key on the window as a user does, through the X server.
         /// </summary>
-        private static void Type(Form form, string key)
+        internal static void Type(Form form, string key)
         {
             using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool",
                 string.Format("windowfocus --sync {0} key {1}", form.Handle, key)) { UseShellExecute = false }))
@@ -214,6 +214,52 @@ namespace CB_BarCodeGenerator.Tests
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(50);
             }
+        }
+
+        [Fact]
+        public void TypedSheetsBecomeTheValueAndToFollowsEachDigit()
+        {
+            Ui.Run(() =>
+            {
+                using (MainForm form = Ui.StartClean())
+                {
+                    NewCustomProfile(form, "Mine");
+                    Ui.Field<NumericUpDown>(form, "numericDuplicates").Value = 2;
+                    Ui.Field<TextBox>(form, "txtRangeFrom").Text = "0001";
+                    NumericUpDown sheets = Ui.Field<NumericUpDown>(form, "numericFolderFileSheets");
+                    sheets.Focus();
+                    sheets.Select(0, sheets.Text.Length);
+                    Type(form, "1");
+                    Assert.Equal("0032", Ui.Field<TextBox>(form, "txtRangeTo").Text);
+                    Type(form, "2");
+                    Assert.Equal(12, sheets.Value);
+                    Assert.Equal("0390", Ui.Field<TextBox>(form, "txtRangeTo").Text);
+                    Ui.Field<TextBox>(form, "txtPrefix").Focus();
+                    Assert.Equal("12", sheets.Text);
+                    Assert.Equal(12, CurrentProfile(form).FolderFileSheets);
+                }
+            });
+        }
+
+        [Fact]
+        public void StartsWhenTheProfilesPrinterIsGoneAndCheckPrinterFallsBackToDefault()
+        {
+            Ui.Run(() =>
+            {
+                MainForm form = Ui.StartClean();
+                NewCustomProfile(form, "Mine");
+                CurrentProfile(form).PrinterName = "Office";
+                Ui.Answer(Ui.Click("Yes"));
+                form.Close();
+
+                using (form = Ui.Start())
+                {
+                    Assert.Equal("Office", CurrentProfile(form).PrinterName);
+                    Assert.False((bool)Ui.Call(form, "CheckPrinter"));
+                    Assert.Equal(new[] { "Invalid printer: \"Office\" is not a valid printer." }, Ui.Messages);
+                    Assert.Equal("Default   [ " + new PrinterSettings().PrinterName + " ]", Ui.Field<ComboBox>(form, "lstPrinterNames").Text);
+                }
+            });
         }
 
         [Fact]

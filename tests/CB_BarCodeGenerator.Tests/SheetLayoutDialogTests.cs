@@ -55,6 +55,32 @@ namespace CB_BarCodeGenerator.Tests
         }
 
         [Fact]
+        public void TypedLengthInCmKeepsItsTextAndBecomesTheValue()
+        {
+            Ui.Run(() =>
+            {
+                using (EditLayout(dialog =>
+                {
+                    Ui.Answer(Ui.TypeName("Metric"));
+                    Ui.Field<Button>(dialog, "btnNew").PerformClick();
+                    Ui.Pick(dialog, "lstUnits", "cm");
+                    NumericUpDown top = Ui.Field<NumericUpDown>(dialog, "numericTopMargin");
+                    top.Focus();
+                    top.Select(0, top.Text.Length);
+                    MainFormTests.Type(dialog, "1 period 5");
+                    Assert.Equal("1.5", top.Text);
+                    Assert.Equal(1.5M, Layout(dialog).TopMargin.Value);
+                    // Leaving the box formats the number in the box's decimals.
+                    Ui.Field<NumericUpDown>(dialog, "numericSideMargin").Focus();
+                    Assert.Equal("1.50", top.Text);
+                    Assert.Equal(1.5M, top.Value);
+                    Ui.Answer(Ui.Click("Yes"));
+                }))
+                { }
+            });
+        }
+
+        [Fact]
         public void EditsSaveToTheProfileAndTooWideLayoutsWarn()
         {
             Ui.Run(() =>

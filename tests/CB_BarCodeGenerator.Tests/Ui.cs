@@ -24,6 +24,7 @@ namespace CB_BarCodeGenerator.Tests
         private static readonly List<Form> s_Started = new List<Form>();
         private static readonly HashSet<Form> s_Pending = new HashSet<Form>();
         private static readonly BlockingCollection<Action> s_Work = new BlockingCollection<Action>();
+        private static Exception s_AnswerError;
 
         static Ui()
         {
@@ -49,7 +50,7 @@ namespace CB_BarCodeGenerator.Tests
                 {
                     try { action(); }
                     catch (Exception ex) { error = ex; }
-                    finally { s_Answers.Clear(); DisposeStarted(); done.Set(); }
+                    finally { error = s_AnswerError ?? error; s_AnswerError = null; s_Answers.Clear(); DisposeStarted(); done.Set(); }
                 });
                 done.WaitOne();
             }
@@ -145,10 +146,24 @@ namespace CB_BarCodeGenerator.Tests
             FieldInfo text = dialog.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             s_Started.Insert(0, dialog);
             Messages.Add(dialog.Text + ": " + (text != null ? text.GetValue(dialog) : ""));
-            Action<Form> answer = (s_Answers.Count > 0) ? s_Answers.Dequeue() : (form => form.DialogResult = DialogResult.Cancel);
+            // After a failed answer, "No" closes a save prompt that Cancel would keep asking.
+            Action<Form> answer = (s_Answers.Count > 0) ? s_Answers.Dequeue() : (form =>
+            {
+                Button no = (s_AnswerError != null) ? Control<Button>(form, b => b.Text.Replace("&", "") == "No") : null;
+                if (no != null)
+                    no.PerformClick();
+                else
+                    form.DialogResult = DialogResult.Cancel;
+            });
             // Answered from the message queue, outside the timer's tick, so that the dialogs that
-            // the answer opens are answered too.
-            dialog.BeginInvoke(new Action(() => { s_Pending.Remove(dialog); answer(dialog); }));
+            // the answer opens are answered too; the dialog stays pending while its answer runs,
+            // which may type keys and so run the timer. A failed answer fails the test.
+            dialog.BeginInvoke(new Action(() =>
+            {
+                try { answer(dialog); }
+                catch (Exception ex) { s_AnswerError = s_AnswerError ?? ex; }
+                finally { s_Pending.Remove(dialog); }
+            }));
         }
     }
 }

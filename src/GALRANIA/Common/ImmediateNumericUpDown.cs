@@ -24,12 +24,15 @@ namespace GALRANIA.Common
         {
             base.OnTextBoxTextChanged(source, e);
             decimal value;
-            if (!UserEdit || !decimal.TryParse(Text, out value) || value < Minimum || value > Maximum || value == Value)
+            if (!UserEdit || !decimal.TryParse(Text, out value) || value < Minimum || value > Maximum)
                 return;
-            // Setting Value reformats the text; the typed text and the caret are put back.
+            // Setting Value reformats the text; the typed text and the caret are put back. Value is
+            // read and set with UserEdit clear, since while it is set Value parses and reformats the
+            // text first.
             string text = Text;
             TextBox textBox = source as TextBox;
             int caret = (textBox != null) ? textBox.SelectionStart : 0;
+            UserEdit = false;
             Value = value;
             if (Text != text)
             {
@@ -38,6 +41,9 @@ namespace GALRANIA.Common
                 if (textBox != null)
                     textBox.SelectionStart = caret;
             }
+            // Mono leaves ChangingText set when the reformatted text was the same, which would
+            // take the next typed key for a change of its own.
+            ChangingText = false;
             UserEdit = true;
         }
     }

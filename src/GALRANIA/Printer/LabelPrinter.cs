@@ -93,7 +93,6 @@ namespace GALRANIA.Printer
         internal void PrintShowingProgress(Form owner)
         {
             Exception error = null;
-            m_Canceled = false;
             PrintController = new StandardPrintController();
             m_Worker = new ProgressWorker("Printing " + DocumentName, owner, () => { m_Canceled = true; }, () =>
             {
@@ -118,6 +117,7 @@ namespace GALRANIA.Printer
         {
             base.OnBeginPrint(e);
             m_SheetIndex = 0;
+            m_Canceled = false;
         }
 
         protected override void OnPrintPage(PrintPageEventArgs e)
