@@ -2,14 +2,15 @@
 # Stand-in printer: a CUPS-PDF queue set as the system default, so that printed sheets land as
 # PDF files (cups-pdf writes them to ~/PDF of the printing user). It stands for a real label
 # printer, which this machine lacks. Installs CUPS and printer-driver-cups-pdf when missing and
-# starts cupsd when it is not running.
+# starts cupsd when the scheduler is not running.
 set -e
 queue=${PRINTER_QUEUE:-LabelPDF}
 if ! command -v lpadmin >/dev/null || [ ! -f /usr/share/ppd/cups-pdf/CUPS-PDF_noopt.ppd ]; then
   apt-get update -qq
   DEBIAN_FRONTEND=noninteractive apt-get install -y -qq cups printer-driver-cups-pdf >/dev/null
 fi
-if ! pgrep -x cupsd >/dev/null; then
+# Asks the scheduler itself: a cupsd that was killed may linger as a zombie that pgrep still finds.
+if ! lpstat -r 2>/dev/null | grep -q "is running"; then
   cupsd
   for i in $(seq 1 50); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.2; done
 fi
