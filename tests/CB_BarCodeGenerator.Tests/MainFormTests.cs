@@ -258,6 +258,15 @@ namespace CB_BarCodeGenerator.Tests
                     Assert.False((bool)Ui.Call(form, "CheckPrinter"));
                     Assert.Equal(new[] { "Invalid printer: \"Office\" is not a valid printer." }, Ui.Messages);
                     Assert.Equal("Default   [ " + new PrinterSettings().PrinterName + " ]", Ui.Field<ComboBox>(form, "lstPrinterNames").Text);
+                    Ui.Answer(dialog =>
+                    {
+                        // The printer lists no paper sizes, so the layout's own is listed alone.
+                        ComboBox papers = Ui.Field<ComboBox>(dialog, "lstPaperSizes");
+                        Assert.Equal(1, papers.Items.Count);
+                        Assert.Equal("A4 (210 x 297 mm)", papers.Text);
+                        dialog.Close();
+                    });
+                    Ui.Field<Button>(form, "btnEditLayout").PerformClick();
                 }
             });
         }

@@ -43,7 +43,16 @@ namespace CB_BarCodeGenerator.Dialogs
             m_PredefinedLayouts = predefinedLayouts;
             m_Profiles = profiles;
             m_Profile = profile;
-            m_PaperSizes = printerSettings.PaperSizes;
+            // Mono throws for a printer that is not installed, where .NET gives an empty list;
+            // LoadPaperSizes then lists the layout's own paper size.
+            try
+            {
+                m_PaperSizes = printerSettings.PaperSizes;
+            }
+            catch (InvalidPrinterException)
+            {
+                m_PaperSizes = new PrinterSettings.PaperSizeCollection(new PaperSize[0]);
+            }
             m_Config = config;
             m_SaveAction = saveAction;
         }
