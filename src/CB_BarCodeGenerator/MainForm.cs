@@ -501,6 +501,9 @@ namespace CB_BarCodeGenerator {
 					// The dialog's layout list replaces ours; the combined list and the combo box
 					// are rebuilt from it.
 					m_Layouts = dialog.Layouts;
+					// Disposed here: left to the finalizer, Mono detaches it from this window, which
+					// fails at exit once the window's fonts are freed.
+					dialog.Dispose();
 
 					m_Profile.Layout = m_Layout;
 					m_Profile.LayoutName = m_Layout.Name;

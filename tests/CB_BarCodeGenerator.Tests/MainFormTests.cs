@@ -258,15 +258,19 @@ namespace CB_BarCodeGenerator.Tests
                     Assert.False((bool)Ui.Call(form, "CheckPrinter"));
                     Assert.Equal(new[] { "Invalid printer: \"Office\" is not a valid printer." }, Ui.Messages);
                     Assert.Equal("Default   [ " + new PrinterSettings().PrinterName + " ]", Ui.Field<ComboBox>(form, "lstPrinterNames").Text);
+                    Form layoutDialog = null;
                     Ui.Answer(dialog =>
                     {
                         // The printer lists no paper sizes, so the layout's own is listed alone.
                         ComboBox papers = Ui.Field<ComboBox>(dialog, "lstPaperSizes");
                         Assert.Equal(1, papers.Items.Count);
                         Assert.Equal("A4 (210 x 297 mm)", papers.Text);
+                        layoutDialog = dialog;
                         dialog.Close();
                     });
                     Ui.Field<Button>(form, "btnEditLayout").PerformClick();
+                    // Not left to Mono's finalizer, which can fail at exit.
+                    Assert.True(layoutDialog.IsDisposed);
                 }
             });
         }
