@@ -562,7 +562,9 @@ namespace CB_BarCodeGenerator {
 
 			UpdateLabelPrinter();
 
-			new LabelPreviewDialog(m_LabelPrinter, m_Config).ShowDialog(this);
+			using(var dialog = new LabelPreviewDialog(m_LabelPrinter, m_Config)) {
+				dialog.ShowDialog(this);
+			}
 		}
 
 		void btnPrint_Click(object sender, EventArgs e) {
@@ -664,13 +666,16 @@ namespace CB_BarCodeGenerator {
 		}
 
 		void UpdateRangeTo() {
-			if(!String.IsNullOrEmpty(m_Profile.RangeFrom)) {
+			// From may hold pasted text that is no number; To then stays as it was, and
+			// CheckProfile stops at From.
+			long from;
+			if(!String.IsNullOrEmpty(m_Profile.RangeFrom) && Int64.TryParse(m_Profile.RangeFrom, out from)) {
 				// Labels per sheet times sheets, divided by duplicates, gives how many distinct
 				// numbers fit. For example, 3 rows × 7 columns × 20 sheets / 5 = 84, so From
 				// "0001" gives To "0084". Integer division drops any remainder, and the Duplicates
 				// control's minimum of 1 keeps the divisor nonzero.
 				var count = (m_Layout.LabelRows * m_Layout.LabelColumns * m_Profile.FolderFileSheets) / m_Profile.Duplicates;
-				var newTo = Convert.ToInt64(m_Profile.RangeFrom) + count - 1;
+				var newTo = from + count - 1;
 
 				// To is padded to From's width but never cut. From "90" with a count of 20 gives
 				// "109", which is longer than From; CheckProfile then offers to widen From.
@@ -806,7 +811,8 @@ namespace CB_BarCodeGenerator {
 					switch(m_Profile.QuantityType) {
 						case QuantityType.Range:
 							var rangeFrom = m_Profile.RangeFrom;
-							if(rangeFrom == String.Empty) {
+							long from;
+							if(rangeFrom == String.Empty || !Int64.TryParse(rangeFrom, out from)) {
 								MessageBox.Show("Please specify a From number for Range.", "Missing information", MessageBoxButtons.OK, MessageBoxIcon.Stop);
 								txtRangeFrom.Focus();
 								return false;
@@ -1112,6 +1118,7 @@ namespace CB_BarCodeGenerator {
 
 			LoadCheckPrintProfileName();
 			LoadCheckPrintText();
+			UpdatePrintProfileNameEnabled();
 
 			UpdateRangeTo();
 

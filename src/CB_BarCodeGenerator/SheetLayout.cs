@@ -97,8 +97,10 @@ namespace CB_BarCodeGenerator {
     #endregion
 
     // Customizable
-    private static readonly PaperSize DefaultPaperSize = new PrinterSettings().PaperSizes.
-			Cast<PaperSize>().First(size => size.Kind == PaperKind.A4);
+    // With no printer installed (Mono throws on its paper sizes) or no A4 among the default
+    // printer's paper sizes, A4 is 827 x 1169 hundredths of an inch.
+    private static readonly PaperSize DefaultPaperSize = (PrinterSettings.InstalledPrinters.Count == 0 ? new PaperSize[0] : new PrinterSettings().PaperSizes.
+			Cast<PaperSize>()).FirstOrDefault(size => size.Kind == PaperKind.A4) ?? new PaperSize("A4", 827, 1169) { RawKind = (int)PaperKind.A4 };
 		internal static readonly string DefaultLayoutName = "Avery L7651";
 
 		internal string Name = DefaultLayoutName;
@@ -116,8 +118,7 @@ namespace CB_BarCodeGenerator {
 		internal DecimalDimension VerticalSpacing = new DecimalDimension(Units.Mm, 0.0M);
 		internal DecimalDimension HorizontalSpacing = new DecimalDimension(Units.Mm, 2.5M);
 		/// <summary>
-		/// DefaultPaperSize is looked up once from the default printer's paper sizes; First throws
-		/// when none is A4, which fails the type's static initialization.
+		/// DefaultPaperSize is looked up once, when the type is first used.
 		/// </summary>
 		internal EPaperSize PaperSize = new EPaperSize(DefaultPaperSize);
     internal float TitleFontSize = 10f;

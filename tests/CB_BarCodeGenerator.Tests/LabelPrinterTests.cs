@@ -57,8 +57,22 @@ namespace CB_BarCodeGenerator.Tests
             {
                 using (MainForm form = StartRangeProfile())
                 {
+                    // Each preview draws its page: white on the grey of the control.
+                    System.Action<Form> drawsPage = dialog =>
+                    {
+                        PrintPreviewControl control = Ui.Control<PrintPreviewControl>(dialog, found => true);
+                        using (Bitmap shown = new Bitmap(control.Width, control.Height))
+                        {
+                            control.DrawToBitmap(shown, new Rectangle(Point.Empty, shown.Size));
+                            Assert.Contains(Color.White.ToArgb(), Enumerable.Range(0, shown.Width * shown.Height / 25).Select(i => shown.GetPixel(i * 5 % shown.Width, i * 5 / shown.Width * 5).ToArgb()));
+                        }
+                        Ui.Click("Close")(dialog);
+                    };
+                    Ui.Answer(drawsPage);
+                    Ui.Field<Button>(form, "btnPreview").PerformClick();
                     Ui.Answer(dialog =>
                     {
+                        drawsPage(dialog);
                         Label sheet = Ui.Control<Label>(dialog, label => label.Text.StartsWith("Sheet"));
                         Assert.Equal("Sheet 1 of 2", sheet.Text);
                         Ui.Click("Next >")(dialog);
@@ -207,6 +221,18 @@ namespace CB_BarCodeGenerator.Tests
                     // The same printer previews all the sheets after the cancelled print.
                     Assert.Equal(3, Render(Printer(form)).Length);
                     Assert.Empty(Ui.Messages);
+
+                    // A print that fails is reported.
+                    LabelPrinter printer = Printer(form);
+                    try { printer.PrinterSettings.PrinterName = "Gone"; } catch (NullReferenceException) { }
+                    printer.PrintShowingProgress(form);
+                    DateTime deadline = DateTime.Now.AddSeconds(30);
+                    while (Ui.Messages.Count == 0 && DateTime.Now < deadline)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(100);
+                    }
+                    Assert.StartsWith("Printing J13 labels failed: ", Ui.Messages.Single());
                 }
             });
         }
@@ -224,6 +250,9 @@ namespace CB_BarCodeGenerator.Tests
                     Ui.Field<TextBox>(form, "txtPrefix").Text = "J-";
                     Ui.Field<TextBox>(form, "txtRangeFrom").Text = "";
                     preview.PerformClick();
+                    // Pasted text passes the key filter.
+                    Ui.Field<TextBox>(form, "txtRangeFrom").Text = "A1";
+                    preview.PerformClick();
                     Ui.Field<TextBox>(form, "txtRangeFrom").Text = "1";
                     Ui.Answer(Ui.Click("No"));
                     preview.PerformClick();
@@ -232,6 +261,7 @@ namespace CB_BarCodeGenerator.Tests
                     preview.PerformClick();
                     Assert.Equal(new[] {
                         "Invalid file name character: Prefix contains the illegal character '|'",
+                        "Missing information: Please specify a From number for Range.",
                         "Missing information: Please specify a From number for Range.",
                         "Leading zeros needed: The From value \"1\" for Range has insufficient leading zeros to accomodate the To value \"65\".\r\n\r\nUse \"01\" for From value and continue?",
                         "Missing information: Please enter a Fixed Value" }, Ui.Messages);

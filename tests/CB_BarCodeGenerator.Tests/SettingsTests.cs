@@ -45,18 +45,45 @@ namespace CB_BarCodeGenerator.Tests
             foreach (DecimalDimension dimension in new[] { layout.TopMargin, layout.SideMargin, layout.LabelHeight, layout.LabelWidth, layout.VerticalSpacing, layout.HorizontalSpacing })
                 dimension.Units = Units.Cm;
             layout.LabelWidth.Value = 4.25M;
-            Profile profile = new Profile { Name = "P", LabelType = LabelType.FixedValue, PageLocation = PageLocation.BottomRight, LayoutName = "Cm" };
+            Profile profile = new Profile { Name = "P", Prefix = "", LabelType = LabelType.FixedValue, PageLocation = PageLocation.BottomRight, LayoutName = "Cm" };
             Settings settings = new Settings { ProfileName = "P" };
             settings.Profiles.Add(profile);
             settings.SheetLayouts.Add(layout);
 
             string path = Path.Combine(Path.GetTempPath(), "settings-test.xml");
             XWriter.WriteFile(path, "BarCodeGeneratorSettings", settings);
+            // An empty string may also stand as an empty element.
+            File.WriteAllText(path, File.ReadAllText(path).Replace("<Prefix></Prefix>", "<Prefix />"));
             Settings read = XReader.ReadFile<Settings>(path, "BarCodeGeneratorSettings");
             Assert.Equal("P", read.ProfileName);
             Assert.True(read.Profiles[0].Equals(profile), string.Join(",", typeof(Profile).GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Where(f => !Equals(f.GetValue(profile), f.GetValue(read.Profiles[0]))).Select(f => f.Name)));
             Assert.True(read.SheetLayouts[0].Equals(layout));
             Assert.Equal(4.25M, read.SheetLayouts[0].LabelWidth.Value);
+        }
+
+        [Fact]
+        public void NewLayoutsAreA4WhenNoPrinterIsInstalled()
+        {
+            // libcups reads CUPS_SERVER once a thread, so SheetLayout's type initializer runs again
+            // on a thread of its own, with no print server to ask.
+            EPaperSize paperSize = null;
+            System.Exception error = null;
+            System.Environment.SetEnvironmentVariable("CUPS_SERVER", "/nonexistent");
+            System.Threading.Thread thread = new System.Threading.Thread(() =>
+            {
+                try
+                {
+                    typeof(SheetLayout).TypeInitializer.Invoke(null, null);
+                    paperSize = new SheetLayout().PaperSize;
+                }
+                catch (System.Exception ex) { error = ex; }
+            });
+            thread.Start();
+            thread.Join();
+            System.Environment.SetEnvironmentVariable("CUPS_SERVER", null);
+            typeof(SheetLayout).TypeInitializer.Invoke(null, null);
+            Assert.Null(error);
+            Assert.Equal(new EPaperSize { PaperName = "A4", RawKind = 9, Width = 827, Height = 1169 }, paperSize);
         }
     }
 }

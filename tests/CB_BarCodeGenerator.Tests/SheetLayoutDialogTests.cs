@@ -92,7 +92,11 @@ namespace CB_BarCodeGenerator.Tests
                     Ui.Field<NumericUpDown>(dialog, "numericColumns").Value = 6;
                     Ui.Field<NumericUpDown>(dialog, "numericTopMargin").Value = 12.5M;
                     Ui.Field<NumericUpDown>(dialog, "numericTitleFontSize").Value = 12;
-                    // 4.7 + 6 x (38.1 + 2.5) - 2.5 = 245.8 mm is wider than A4.
+                    // 4.7 + 6 x (38.1 + 2.5) - 2.5 = 245.8 mm is wider than A4. No keeps the edits
+                    // unsaved, Yes saves them.
+                    Ui.Answer(Ui.Click("No"));
+                    Ui.Field<Button>(dialog, "btnSave").PerformClick();
+                    Assert.Equal(6, Layout(dialog).LabelColumns);
                     Ui.Answer(Ui.Click("Yes"));
                     Ui.Field<Button>(dialog, "btnSave").PerformClick();
                     Assert.StartsWith("Layout Wide: The layout width 245.8 exceeds the A4 paper width 210 mm.", Ui.Messages.Last());

@@ -528,8 +528,9 @@ namespace CB_BarCodeGenerator.Dialogs
             }
             else if (saveStatus == SaveStatus.NoSave)
             {
-                // Answering No discards the edits by restoring the saved version.
-                ResetLayout();
+                // Answering No discards the edits by restoring the saved version. From Save, No
+                // only leaves the edits unsaved.
+                if (ask) ResetLayout();
                 return SaveStatus.NoSave;
             }
             DoLoading(() =>

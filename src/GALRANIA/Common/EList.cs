@@ -45,6 +45,6 @@ namespace GALRANIA.Common
             return true;
         }
 
-        public override Int32 GetHashCode() { return base.GetHashCode(); }
+        public override Int32 GetHashCode() { return this.Aggregate(Count, (hash, item) => hash * 31 + item.GetHashCode()); }
     }
 }

@@ -73,8 +73,10 @@ namespace GALRANIA.Common
         private void WorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
             // The dialog closes before the completed callback runs, and the worker is disposed
-            // last.
+            // last. A work action that threw is reported first.
             m_ProgressDialog.SafeInvoke((form) => { form.Close(); });
+            if (e.Error != null)
+                MessageBox.Show(m_ParentForm, e.Error.Message, m_ProgressDialog.Text + " failed", MessageBoxButtons.OK, MessageBoxIcon.Stop);
             m_Completed();
             Dispose();
         }

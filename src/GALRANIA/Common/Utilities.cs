@@ -181,6 +181,7 @@ namespace GALRANIA.Common
             viewer.StartInfo.FileName = @"Explorer.exe";
             viewer.StartInfo.Arguments = directory;
             viewer.Start();
+            viewer.Dispose();
         }
 
         /// <summary>

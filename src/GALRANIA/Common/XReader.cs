@@ -186,7 +186,8 @@ namespace GALRANIA.Common
             // Checks run in a fixed order: exact types first, then enums, then Parse(string,
             // IFormatProvider), then Parse(string), and finally the structural cases below.
             if (type == typeof(string))
-                readDel = delegate(XReader reader) { return reader.m_r.ReadString(); };
+                // An empty element is an empty string, and it is consumed here.
+                readDel = delegate(XReader reader) { if (reader.m_r.IsEmptyElement) { reader.m_r.Read(); return string.Empty; } return reader.m_r.ReadString(); };
             else if (type == typeof(bool))
                 readDel = delegate(XReader reader) { return bool.Parse(reader.m_r.ReadString()); };
             else if (type == typeof(DateTime))

@@ -39,7 +39,7 @@ namespace GALRANIA.Common
         internal static void WriteFile<T>(string path, string name, T obj)
         {
             // Creating the folder first lets the first save into a new settings directory succeed.
-            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+            System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(System.IO.Path.GetFullPath(path)));
             using (var s = new System.IO.FileStream(path, System.IO.FileMode.Create))
             {
                 using (var writer = new XWriter(s))

@@ -92,25 +92,9 @@ namespace GALRANIA.Printer
         /// </summary>
         internal void PrintShowingProgress(Form owner)
         {
-            Exception error = null;
             PrintController = new StandardPrintController();
-            m_Worker = new ProgressWorker("Printing " + DocumentName, owner, () => { m_Canceled = true; }, () =>
-            {
-                m_Worker = null;
-                if (error != null)
-                    MessageBox.Show(owner, "Printing failed:\r\n" + error.Message, "Printing Failure", MessageBoxButtons.OK, MessageBoxIcon.Stop);
-            });
-            m_Worker.Run(() =>
-            {
-                try
-                {
-                    Print();
-                }
-                catch (Exception ex)
-                {
-                    error = ex;
-                }
-            });
+            m_Worker = new ProgressWorker("Printing " + DocumentName, owner, () => { m_Canceled = true; }, () => { m_Worker = null; });
+            m_Worker.Run(Print);
         }
 
         protected override void OnBeginPrint(PrintEventArgs e)
