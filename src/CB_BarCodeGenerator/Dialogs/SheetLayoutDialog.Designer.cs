@@ -437,7 +437,7 @@ namespace CB_BarCodeGenerator.Dialogs
             this.numericLabelFontSize.TabIndex = 35;
             this.numericLabelFontSize.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
             this.numericLabelFontSize.Value = new decimal(new int[] { 9, 0, 0, 0 });
-            this.numericLabelFontSize.ValueChanged += new System.EventHandler(this.numericTextFontSize_ValueChanged);
+            this.numericLabelFontSize.ValueChanged += new System.EventHandler(this.numericLabelFontSize_ValueChanged);
             // 
             // labelFontSizes
             // 
@@ -569,7 +569,7 @@ namespace CB_BarCodeGenerator.Dialogs
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.SheetLayoutDialog_FormClosing);
             this.Load += new System.EventHandler(this.SheetLayoutDialog_Load);
             this.SizeChanged += new System.EventHandler(this.SheetLayoutDialog_SizeChanged);
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SheetLayout_KeyDown);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.SheetLayoutDialog_KeyDown);
             ((System.ComponentModel.ISupportInitialize)(this.pictureLayoutDiagram)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericRows)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.numericColumns)).EndInit();

@@ -79,7 +79,7 @@ namespace CB_BarCodeGenerator.Dialogs
             UpdateLongTextToolTip(lstPaperSizes);
         }
 
-        private void SheetLayout_KeyDown(object sender, KeyEventArgs e)
+        private void SheetLayoutDialog_KeyDown(object sender, KeyEventArgs e)
         {
             // An exact match, so Alt combined with another modifier does not open a list.
             // KeyPreview lets the form see these keys before the focused control does.
@@ -127,7 +127,7 @@ namespace CB_BarCodeGenerator.Dialogs
             {
                 // Deferred with BeginInvoke so the old selection is restored after the combo has
                 // finished committing the user's choice.
-                BeginInvoke(new Action(() => SetLayout()));
+                BeginInvoke(new Action(SetLayout));
             }
             else
             {
@@ -163,7 +163,7 @@ namespace CB_BarCodeGenerator.Dialogs
         {
             if (Loading) return;
 
-            m_Layout.LabelRows = (int)(decimal)numericRows.Value;
+            m_Layout.LabelRows = (int)numericRows.Value;
             UpdateLayout();
         }
 
@@ -171,7 +171,7 @@ namespace CB_BarCodeGenerator.Dialogs
         {
             if (Loading) return;
 
-            m_Layout.LabelColumns = (int)(decimal)numericColumns.Value;
+            m_Layout.LabelColumns = (int)numericColumns.Value;
             UpdateLayout();
         }
 
@@ -179,7 +179,7 @@ namespace CB_BarCodeGenerator.Dialogs
         {
             if (Loading) return;
 
-            m_Layout.TopMargin.Value = (decimal)numericTopMargin.Value;
+            m_Layout.TopMargin.Value = numericTopMargin.Value;
             UpdateLayout();
         }
 
@@ -187,7 +187,7 @@ namespace CB_BarCodeGenerator.Dialogs
         {
             if (Loading) return;
 
-            m_Layout.SideMargin.Value = (decimal)numericSideMargin.Value;
+            m_Layout.SideMargin.Value = numericSideMargin.Value;
             UpdateLayout();
         }
 
@@ -195,7 +195,7 @@ namespace CB_BarCodeGenerator.Dialogs
         {
             if (Loading) return;
 
-            m_Layout.LabelHeight.Value = (decimal)numericLabelHeight.Value;
+            m_Layout.LabelHeight.Value = numericLabelHeight.Value;
             UpdateLayout();
         }
 
@@ -203,7 +203,7 @@ namespace CB_BarCodeGenerator.Dialogs
         {
             if (Loading) return;
 
-            m_Layout.LabelWidth.Value = (decimal)numericLabelWidth.Value;
+            m_Layout.LabelWidth.Value = numericLabelWidth.Value;
             UpdateLayout();
         }
 
@@ -211,7 +211,7 @@ namespace CB_BarCodeGenerator.Dialogs
         {
             if (Loading) return;
 
-            m_Layout.VerticalSpacing.Value = (decimal)numericVerticalSpacing.Value;
+            m_Layout.VerticalSpacing.Value = numericVerticalSpacing.Value;
             UpdateLayout();
         }
 
@@ -219,7 +219,7 @@ namespace CB_BarCodeGenerator.Dialogs
         {
             if (Loading) return;
 
-            m_Layout.HorizontalSpacing.Value = (decimal)numericHorizontalSpacing.Value;
+            m_Layout.HorizontalSpacing.Value = numericHorizontalSpacing.Value;
             UpdateLayout();
         }
 
@@ -235,15 +235,15 @@ namespace CB_BarCodeGenerator.Dialogs
         {
             if (Loading) return;
 
-            m_Layout.TitleFontSize = (float)(decimal)numericTitleFontSize.Value;
+            m_Layout.TitleFontSize = (float)numericTitleFontSize.Value;
             UpdateLayout();
         }
 
-        private void numericTextFontSize_ValueChanged(object sender, EventArgs e)
+        private void numericLabelFontSize_ValueChanged(object sender, EventArgs e)
         {
             if (Loading) return;
 
-            m_Layout.LabelFontSize = (float)(decimal)numericLabelFontSize.Value;
+            m_Layout.LabelFontSize = (float)numericLabelFontSize.Value;
             UpdateLayout();
         }
 
@@ -332,11 +332,11 @@ namespace CB_BarCodeGenerator.Dialogs
                 {
                     // Keep the edited object before ResetLayout swaps m_Layout back to the saved
                     // copy. The edits then seed the new layout if the user accepts.
-                    SheetLayout originalLayout = m_Layout;
+                    SheetLayout editedLayout = m_Layout;
                     ResetLayout();
                     if ((DialogResult.Yes == MessageBox.Show(String.Format("Layout \"{0}\" is predefined and cannot be modified.\r\n\r\nDo you want to create a new layout based on this layout?", m_Layout.Name), "Predefined Layout", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1)))
                     {
-                        NewLayout(originalLayout);
+                        NewLayout(editedLayout);
                     }
                 }
                 else UpdateLayoutStatus(layoutChanged);
@@ -479,8 +479,8 @@ namespace CB_BarCodeGenerator.Dialogs
             {
                 // One tab-indented line per profile using this layout. An empty string leaves the
                 // note out of the message.
-                string assocaitedProfiles = m_Profiles.Where(profile => profile.LayoutName == m_Layout.Name).Select(profile => profile.Name).Aggregate("", (list, name) => list + "\t" + name + "\r\n");
-                if ((DialogResult.Yes == MessageBox.Show(String.Format("Permanently delete layout \"{0}\"?\r\n\r\n" + (assocaitedProfiles.Length > 0 ? "Note: Layout \"{0}\" is in use by the following profiles:\r\n{1}You will be notified when you use these profiles.\r\n\r\n" : ""), m_Layout.Name, assocaitedProfiles), "Delete Layout", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2)))
+                string associatedProfiles = m_Profiles.Where(profile => profile.LayoutName == m_Layout.Name).Select(profile => profile.Name).Aggregate("", (list, name) => list + "\t" + name + "\r\n");
+                if ((DialogResult.Yes == MessageBox.Show(String.Format("Permanently delete layout \"{0}\"?\r\n\r\n" + (associatedProfiles.Length > 0 ? "Note: Layout \"{0}\" is in use by the following profiles:\r\n{1}You will be notified when you use these profiles.\r\n\r\n" : ""), m_Layout.Name, associatedProfiles), "Delete Layout", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2)))
                 {
                     int layoutIndex = m_OriginalAllLayouts.FindIndex(layout => layout == m_Layout);
                     m_Layouts = m_OriginalLayouts;
@@ -577,7 +577,7 @@ namespace CB_BarCodeGenerator.Dialogs
             m_AllLayouts = new List<SheetLayout>(m_Layouts);
             // A custom layout hides a predefined layout with the same name. This is how a renamed
             // layout supersedes a predefined one.
-            m_AllLayouts.AddRange(m_PredefinedLayouts.Where(predefinedlayout => !m_Layouts.Exists(layout => layout.Name == predefinedlayout.Name)));
+            m_AllLayouts.AddRange(m_PredefinedLayouts.Where(predefinedLayout => !m_Layouts.Exists(layout => layout.Name == predefinedLayout.Name)));
             m_AllLayouts = m_AllLayouts.OrderBy(layout => layout.Name).ToList();
             m_OriginalAllLayouts = new List<SheetLayout>(m_AllLayouts);
         }
@@ -689,9 +689,9 @@ namespace CB_BarCodeGenerator.Dialogs
             {
                 PaperSize = paperSize;
                 m_Units = units;
-                decimal precisionMms = m_PrecisionMm[(int)m_Units];
-                Width = new DecimalDimension(m_Units, DecimalDimension.Convert(Units.In, m_Units, PaperSize.Width / 100M), precisionMms);
-                Height = new DecimalDimension(m_Units, DecimalDimension.Convert(Units.In, m_Units, PaperSize.Height / 100M), precisionMms);
+                decimal precisionMm = m_PrecisionMm[(int)m_Units];
+                Width = new DecimalDimension(m_Units, DecimalDimension.Convert(Units.In, m_Units, PaperSize.Width / 100M), precisionMm);
+                Height = new DecimalDimension(m_Units, DecimalDimension.Convert(Units.In, m_Units, PaperSize.Height / 100M), precisionMm);
             }
 
             internal string PaperSizeText
@@ -718,7 +718,6 @@ namespace CB_BarCodeGenerator.Dialogs
             NoSave
         }
 
-        private delegate void UpdateText(string text);
         #endregion
     }
 }
