@@ -193,7 +193,7 @@ namespace CB_BarCodeGenerator {
 			this.radioFixedValue.TabIndex = 1;
 			this.radioFixedValue.Text = "Fixed &value";
 			this.radioFixedValue.UseVisualStyleBackColor = true;
-			this.radioFixedValue.CheckedChanged += new System.EventHandler(this.radioFixedValues_CheckedChanged);
+			this.radioFixedValue.CheckedChanged += new System.EventHandler(this.radioFixedValue_CheckedChanged);
 			//
 			// radioFolderFile
 			//

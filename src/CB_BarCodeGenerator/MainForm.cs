@@ -231,7 +231,7 @@ namespace CB_BarCodeGenerator {
 		}
 		#endregion
 
-		#region
+		#region Folder & File
 		void radioFolderFile_CheckedChanged(object sender, EventArgs e) {
 			if(Loading) {
 				return;
@@ -278,7 +278,7 @@ namespace CB_BarCodeGenerator {
 		}
 		#endregion
 
-		#region
+		#region Quantity
 		void numericFolderFileSheets_ValueChanged(object sender, EventArgs e) {
 			if(Loading) {
 				return;
@@ -386,8 +386,8 @@ namespace CB_BarCodeGenerator {
 		}
 		#endregion
 
-		#region
-		void radioFixedValues_CheckedChanged(object sender, EventArgs e) {
+		#region Fixed Value
+		void radioFixedValue_CheckedChanged(object sender, EventArgs e) {
 			if(Loading) {
 				return;
 			}
@@ -456,7 +456,7 @@ namespace CB_BarCodeGenerator {
 		}
 		#endregion
 
-		#region
+		#region Print Text
 		/// <summary>Handles:<br />
 		/// <see cref="checkPrintText"/></summary>
 		/// <param name="sender"></param>
@@ -1050,7 +1050,7 @@ namespace CB_BarCodeGenerator {
 			// Same shadowing rule as for profiles. The combo box indices match m_AllLayouts
 			// because both come from this sorted list.
 			m_AllLayouts.AddRange(m_PredefinedLayouts.
-				Where(predefinedlayout => !m_Layouts.Exists(layout => layout.Name == predefinedlayout.Name)));
+				Where(predefinedLayout => !m_Layouts.Exists(layout => layout.Name == predefinedLayout.Name)));
 			m_AllLayouts = m_AllLayouts.OrderBy(layout => layout.Name).ToList();
 
 			lstSheetLayouts.Items.Clear();
@@ -1374,7 +1374,7 @@ namespace CB_BarCodeGenerator {
 			// The last used profile is the one last loaded or saved, not an unsaved edit.
 			m_Settings.ProfileName = m_OriginalProfile.Name;
 			m_Settings.Profiles = m_Profiles.OrderBy(profile => profile.Name).ToList();
-			m_Settings.SheetLayouts = m_Layouts.OrderBy(Layout => Layout.Name).ToList();
+			m_Settings.SheetLayouts = m_Layouts.OrderBy(layout => layout.Name).ToList();
 			XWriter.WriteFile(m_SettingsPath, m_SettingsId, m_Settings);
 		}
 		#endregion
