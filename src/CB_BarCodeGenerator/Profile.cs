@@ -3,12 +3,6 @@ namespace CB_BarCodeGenerator {
 	using GALRANIA.Common;
 	using System.Reflection;
 
-	using Padding = System.Windows.Forms.Padding;
-	using Sz = System.Drawing.Size;
-	using Point = System.Drawing.Point;
-	using Color = System.Drawing.Color;
-	using Control = System.Windows.Forms.Control;
-
     /// <summary>
     /// Profile settings saved through XWrite and XRead. Cloning and equality cover every instance
     /// field, public or not.
@@ -59,7 +53,7 @@ namespace CB_BarCodeGenerator {
 		internal string LayoutName = SheetLayout.DefaultLayoutName;
 		internal string PrinterName = Utilities.DefaultPrinter;
 
-		#region IXTranslate Members
+		#region IXReadWrite Members
 
     public void XWrite(XWriter w) {
 			// The format number is always written as 0, whatever the Version field holds.
