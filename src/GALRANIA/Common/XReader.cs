@@ -194,7 +194,6 @@ namespace GALRANIA.Common
                 readDel = delegate(XReader reader) { return DateTime.Parse(reader.m_r.ReadString(), System.Globalization.DateTimeFormatInfo.InvariantInfo); };
             else if (type.IsEnum)
             {
-                MethodInfo mi = GetEnumParseMethod(type);
                 EnumParserDelegate parser = delegate(System.Type eType, string str)
                 {
                     return (System.Enum)Enum.Parse(eType, str);
@@ -429,7 +428,7 @@ namespace GALRANIA.Common
             FormattedParserDelegate<T> parser = (FormattedParserDelegate<T>)Delegate.CreateDelegate(typeof(FormattedParserDelegate<T>), methodInfo);
             return delegate(XReader reader)
             {
-                return parser(reader.m_r.ReadString(), (System.Globalization.CultureInfo)System.Globalization.CultureInfo.InvariantCulture);
+                return parser(reader.m_r.ReadString(), System.Globalization.CultureInfo.InvariantCulture);
             };
         }
         #endregion
@@ -457,16 +456,6 @@ namespace GALRANIA.Common
                 BindingFlags.Public | BindingFlags.Static,
                 Type.DefaultBinder,
                 new System.Type[] { typeof(string), typeof(IFormatProvider) },
-                null);
-        }
-
-        MethodInfo GetEnumParseMethod(System.Type type)
-        {
-            return type.GetMethod(
-                "Parse",
-                BindingFlags.Public | BindingFlags.Static,
-                null,
-                new System.Type[] { typeof(System.Type), typeof(string) },
                 null);
         }
 
