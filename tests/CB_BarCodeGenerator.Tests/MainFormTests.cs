@@ -234,9 +234,19 @@ namespace CB_BarCodeGenerator.Tests
                     Type(form, "2");
                     Assert.Equal(12, sheets.Value);
                     Assert.Equal("0390", Ui.Field<TextBox>(form, "txtRangeTo").Text);
-                    Ui.Field<TextBox>(form, "txtPrefix").Focus();
+                    // Clicking Preview leaves the box, which sets the text it shows; the number
+                    // typed after it is taken too.
+                    Button preview = Ui.Field<Button>(form, "btnPreview");
+                    preview.Focus();
+                    Ui.Answer(dialog => dialog.Close());
+                    preview.PerformClick();
                     Assert.Equal("12", sheets.Text);
                     Assert.Equal(12, CurrentProfile(form).FolderFileSheets);
+                    sheets.Focus();
+                    sheets.Select(0, sheets.Text.Length);
+                    Type(form, "3");
+                    Assert.Equal(3, sheets.Value);
+                    Assert.Equal("0097", Ui.Field<TextBox>(form, "txtRangeTo").Text);
                 }
             });
         }

@@ -41,10 +41,18 @@ namespace GALRANIA.Common
                 if (textBox != null)
                     textBox.SelectionStart = caret;
             }
-            // Mono leaves ChangingText set when the reformatted text was the same, which would
-            // take the next typed key for a change of its own.
-            ChangingText = false;
             UserEdit = true;
+        }
+
+        /// <summary>
+        /// Mono leaves ChangingText set when the box sets a text that it already shows, as on
+        /// leaving it after a typed number, which would take the next typed key for a change of
+        /// its own; .NET clears it there.
+        /// </summary>
+        protected override void UpdateEditText()
+        {
+            base.UpdateEditText();
+            ChangingText = false;
         }
     }
 }
